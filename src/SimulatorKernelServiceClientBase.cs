@@ -304,7 +304,7 @@ namespace torneTec.Veos.Common.Libraries.WcfTypes
         #region Protected methods
 
             /// <summary>
-            /// Always throws. A fault carrying AccessRestriction maps to a fixed message, any other
+            /// Always throws. A fault carrying AccessRestricted maps to a fixed message, any other
             /// kernel fault keeps the kernel's message, and a timeout (after the 3 minute send
             /// limit) becomes "Timeout".
             /// </summary>
@@ -313,7 +313,7 @@ namespace torneTec.Veos.Common.Libraries.WcfTypes
             if (exception is FaultException<OffSimFault>)
             {
                 var faultException = (FaultException<OffSimFault>)exception;
-                if (faultException.Detail.Type == OffSimFaultType.AccessRestriction)
+                if (faultException.Detail.Type == OffSimFaultType.AccessRestricted)
                 {
                     throw new OffSimBaseException("AccessRestriction failed");
                     
