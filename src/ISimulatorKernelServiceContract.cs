@@ -293,9 +293,10 @@ namespace torneTec.Veos.Common.Libraries.WcfTypes
 
         /// <summary>
         /// Value is an untyped object, so its runtime type must be known to the serializer;
-        /// SimulatorState is declared for the matching service operations.
+        /// SimulatorState is declared here as for SetSimulationSetting.
         /// </summary>
         [OperationContract(IsOneWay = true)]
+        [ServiceKnownType(typeof(SimulatorState))]
         void SimulationSettingChanged(SimulationSetting changedSetting, object value);
 
         [OperationContract(IsOneWay = true)]

@@ -154,14 +154,9 @@ namespace torneTec.Veos.Common.Libraries.WcfTypes
             CheckException(() => simulatorKernelService.ServiceInstance.Initialize(osaFile, comPorts));
         }
 
-        /// <summary>
-        /// Unlike the other commands, failures here are not converted and reach the caller as the
-        /// raw WCF exception.
-        /// </summary>
         public void Reset()
         {
-            CheckConnected();
-            simulatorKernelService.ServiceInstance.Reset();
+            CheckException(() => simulatorKernelService.ServiceInstance.Reset());
         }
 
         public void Start(bool withDebugger)

@@ -80,6 +80,9 @@ namespace WcfTypes.Tests
             Assert.Equal(SignalType.Once, signalBack.SignalType);
             Assert.Equal(5.0, signalBack.StopTime);
             Assert.Equal(stimulus.SignalGenerator.XyValues, signalBack.XyValues);
+
+            object state = SimulatorState.Paused;
+            Assert.Equal(state, RoundTrip(typeof(ISimulatorKernelServiceCallback), "SimulationSettingChanged", state));
         }
     }
 }
