@@ -77,7 +77,11 @@ namespace torneTec.Veos.Common.Libraries.WcfTypes
                         IsConnected = true;
                         break;
                     }
-                    catch (Exception){}
+                    catch (Exception)
+                    {
+                        // The failed attempt's channel is released before the next one replaces it.
+                        simulatorKernelService.Abort();
+                    }
                     // Only reached after a failed attempt; a success leaves the loop through break
                     // before the sleep.
                     System.Threading.Thread.Sleep(500);
@@ -210,86 +214,96 @@ namespace torneTec.Veos.Common.Libraries.WcfTypes
         #region ISimulatorKernelServiceCallback methods
 
         /// <summary>
-        /// Each callback reads the event field twice, so a handler removed on another thread
-        /// between the check and the call can make this throw a NullReferenceException.
+        /// Each callback reads the event field once into a local, so a handler removed on another
+        /// thread between the check and the call cannot make it null.
         /// </summary>
         public void MessageOccurred(IOffSimRawMessage message, OffSimMessageType messageType)
         {
-            if (MessageOccurredEvent != null)
+            var handler = MessageOccurredEvent;
+            if (handler != null)
             {
-                MessageOccurredEvent(message, messageType);
+                handler(message, messageType);
             }
         }
         
         public void SimulationDownloaded(ISimulationSystemProperties simulationSystemProperties, IList<IVpuProperties> vpuPropertiesList)
         {
-            if (SimulationDownloadedEvent != null)
+            var handler = SimulationDownloadedEvent;
+            if (handler != null)
             {
-                SimulationDownloadedEvent(simulationSystemProperties, vpuPropertiesList);
+                handler(simulationSystemProperties, vpuPropertiesList);
             }
         }
         
         public void SimulationReseted()
         {
-            if (SimulationResetEvent != null)
+            var handler = SimulationResetEvent;
+            if (handler != null)
             {
-                SimulationResetEvent();
+                handler();
             }
         }
 
         public void SimulationStarted()
         {
-            if (SimulationStartedEvent != null)
+            var handler = SimulationStartedEvent;
+            if (handler != null)
             {
-                SimulationStartedEvent();
+                handler();
             }
         }
 
         public void SimulationCompleted(SimulationCompletionReason completionReason)
         {
-            if (SimulationCompletedEvent != null)
+            var handler = SimulationCompletedEvent;
+            if (handler != null)
             {
-                SimulationCompletedEvent(completionReason);
+                handler(completionReason);
             }
         }
         
         public void SimulationPaused()
         {
-            if (SimulationPausedEvent != null)
+            var handler = SimulationPausedEvent;
+            if (handler != null)
             {
-                SimulationPausedEvent();
+                handler();
             }
         }
 
         public void SimulationResumedFromPause()
         {
-            if (SimulationResumedFromPauseEvent != null)
+            var handler = SimulationResumedFromPauseEvent;
+            if (handler != null)
             {
-                SimulationResumedFromPauseEvent();
+                handler();
             }
         }
 
         public void SimulationSettingChanged(SimulationSetting changedSetting, object value)
         {
-            if (SimulationSettingChangedEvent != null)
+            var handler = SimulationSettingChangedEvent;
+            if (handler != null)
             {
-                SimulationSettingChangedEvent(changedSetting, value);
+                handler(changedSetting, value);
             }
         }
 
         public void VpuSettingChanged(Guid vpuId, VpuSetting vpuSetting, object value)
         {
-            if (VpuSettingChangedEvent != null)
+            var handler = VpuSettingChangedEvent;
+            if (handler != null)
             {
-                VpuSettingChangedEvent(vpuId, vpuSetting, value);
+                handler(vpuId, vpuSetting, value);
             }
         }
 
         public void SimulationTime(double simulationTime)
         {
-            if (SimulationTimeEvent != null)
+            var handler = SimulationTimeEvent;
+            if (handler != null)
             {
-                SimulationTimeEvent(simulationTime);
+                handler(simulationTime);
             }
         }
 
@@ -330,9 +344,10 @@ namespace torneTec.Veos.Common.Libraries.WcfTypes
 
         private void OnDisconnected()
         {
-            if (Disconnected != null)
+            var handler = Disconnected;
+            if (handler != null)
             {
-                Disconnected();
+                handler();
             }
         }
             # endregion

@@ -50,6 +50,21 @@ namespace torneTec.Veos.Common.Libraries.WcfTypes
             Close(channelFactory);
         }
 
+        /// <summary>
+        /// Aborts the channel and the factory, for a client whose open or first call failed.
+        /// </summary>
+        public void Abort()
+        {
+            if (ServiceInstance != null)
+            {
+                ((ICommunicationObject)ServiceInstance).Abort();
+            }
+            if (channelFactory != null)
+            {
+                channelFactory.Abort();
+            }
+        }
+
         private static void Close(ICommunicationObject communicationObject)
         {
             if (communicationObject == null)
@@ -68,9 +83,10 @@ namespace torneTec.Veos.Common.Libraries.WcfTypes
 
         private void OnChannelClosed()
         {
-            if (ChannelClosed != null)
+            var handler = ChannelClosed;
+            if (handler != null)
             {
-                ChannelClosed();
+                handler();
             }
         }
     }
