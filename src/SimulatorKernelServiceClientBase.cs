@@ -319,9 +319,8 @@ namespace torneTec.Veos.Common.Libraries.WcfTypes
             /// </summary>
             protected virtual void ConvertException(Exception exception)
         {
-            if (exception is FaultException<OffSimFault>)
+            if (exception is FaultException<OffSimFault> faultException)
             {
-                var faultException = (FaultException<OffSimFault>)exception;
                 if (faultException.Detail.Type == OffSimFaultType.AccessRestricted)
                 {
                     throw new OffSimBaseException("AccessRestriction failed");
